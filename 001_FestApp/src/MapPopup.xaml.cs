@@ -1,0 +1,47 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using FFImageLoading.Forms;
+using Rg.Plugins.Popup.Services;
+
+namespace FestApp
+{
+	[XamlFilePath("MapPopup.xaml")]
+	public partial class MapPopup : BasePopupPage
+	{
+		public MapPopup (string filename)
+		{
+			InitializeComponent ();
+
+			// The same file doubles as the error placeholder, so a failed load retries that
+			// source.
+			mapImage.Source = filename;
+			mapImage.ErrorPlaceholder = filename;
+		}
+
+		protected async void OnCancelIconClick(object sender, System.EventArgs args) {
+			await PopupNavigation.PopAsync(true);
+		}
+
+		protected void OnPanUpdated(CachedImage sender, PanUpdatedEventArgs args) {
+			// The anchor moves opposite to the drag; 0.0025 turns 400 units of total pan into a
+			// full anchor span, e.g. TotalX 200 shifts AnchorX by 0.5.
+			var xAnchor = sender.AnchorX - (args.TotalX * 0.0025);
+			var yAnchor = sender.AnchorY - (args.TotalY * 0.0025);
+
+			// Anchors are clamped to 0..1 so the scaled image never pans past its own edges.
+			if (xAnchor < 0)
+				sender.AnchorX = 0;
+			else if (xAnchor > 1)
+				sender.AnchorX = 1;
+			else
+				sender.AnchorX = xAnchor;
+
+			if (yAnchor < 0)
+				sender.AnchorY = 0;
+			else if (yAnchor > 1)
+				sender.AnchorY = 1;
+			else
+				sender.AnchorY = yAnchor;	
+		}
+	}
+}

@@ -1,0 +1,150 @@
+using Android.App;
+using Firebase;
+using Firebase.Database;
+using FestApp.Feedback;
+using Java.Util;
+using System;
+using FestApp._TMP;
+using System.Collections.ObjectModel;
+using FestApp.Log;
+using Java.Lang;
+using Android.Runtime;
+
+namespace FestApp.Droid
+{
+    public class RemoteDatabaseClient : IRemoteDatabaseClient
+    {
+        public EventHandler OnNotificationAdded { get; set; }
+
+        /// <summary>
+        /// Persistence must be enabled before any other use of the database instance, so this has
+        /// to run before the other calls.
+        /// </summary>
+        public bool StartService()
+        {
+            try
+            {
+                FirebaseApp.InitializeApp(Application.Context);
+
+                FirebaseDatabase database = FirebaseDatabase.GetInstance(FirebaseApp.Instance);
+
+                database.SetPersistenceEnabled(true);
+
+                DatabaseReference databaseReference = database.GetReference("");
+            }
+            catch (System.Exception ex)
+            {
+                new ApplicationReportService().ReportException(ex);
+                return false;
+            }
+
+            return true;
+          }
+
+        public bool StoreFeedback(string userID, ProgrammeFeedback feedback)
+        {
+            try
+            {
+                // Needs StartService to have run first so that FirebaseApp.Instance exists.
+                FirebaseDatabase database = FirebaseDatabase.GetInstance(FirebaseApp.Instance);
+
+                //Top-level reference all feedbacks are stored under
+                DatabaseReference firebaseReference = database.GetReference("ProgrammeFeedback").Child("CalviVia2019");
+
+
+                //Separate feedbacks by programme and user and feedback_time_in_unix time
+                //This lets multiple feedbacks be submitted by the same programme. Each feedback gets distinct timestamp
+                DatabaseReference topLevelChild1 = firebaseReference.Child($"programme_{feedback.programmeID}").Child($"user_{userID}").Child($"{DateTimeOffset.UtcNow.ToUnixTimeSeconds()}");
+
+
+                // All values are stored as strings; a null Comment is passed through as it stands.
+                JavaDictionary<string, string> propertiesToStore = new JavaDictionary<string, string>()
+                {
+                    { "FunRating", feedback.FunRating.ToString() },
+                    { "InformationRating", feedback.InformationRating.ToString() },
+                    { "Comment", feedback.Comment }
+                };
+
+                // SetValue is asynchronous, so returning true means queued, not confirmed; with
+                // persistence it syncs later when offline.
+                topLevelChild1.SetValue(propertiesToStore);
+            }
+            catch (System.Exception ex)
+            {
+                new ApplicationReportService().ReportException(ex);
+
+                return false;
+            }
+
+            return true;
+        }
+
+        public void LoadNotifications()
+        {
+            ObservableCollection<MyNotificationData> notifications = new ObservableCollection<MyNotificationData>();
+
+            try
+            {
+                // Results are ordered by the timestamp child, so handlers receive announcements
+                // oldest first.
+                Query orderedQuery = ((Query)FirebaseDatabase.GetInstance(FirebaseApp.Instance).GetReference("notifications").Child("CalviVia2019")).OrderByChild("timestamp");
+
+                NotificationsValueEventListener listener = new NotificationsValueEventListener(OnChange: (object sender, EventArgs e) =>
+                {
+                    OnNotificationAdded?.Invoke(this, e as NotificationEventArgs);
+                });
+
+                // A single-value read fetches once and does not listen; announcements added later
+                // are not delivered.
+                orderedQuery.AddListenerForSingleValueEvent(listener);
+            
+            }
+            catch (System.Exception ex)
+            {
+                new ApplicationReportService().ReportException(ex);
+            }
+
+            
+
+        }
+    }
+
+    /// <summary>
+    /// Raises the handler once per child of the snapshot, each with its own NotificationEventArgs.
+    /// </summary>
+    public class NotificationsValueEventListener : Java.Lang.Object, IValueEventListener
+    {
+        private EventHandler OnNotificationAdded;
+
+        public NotificationsValueEventListener(EventHandler OnChange)
+        {
+            this.OnNotificationAdded = OnChange;
+        }
+
+
+        public void OnCancelled(DatabaseError error)
+        {
+            new ApplicationReportService().ReportException(error.ToException());
+        }
+
+        public void OnDataChange(DataSnapshot snapshot)
+        {
+            // A missing node gives a null Value, so no events are raised and nothing is signalled.
+            if (this.OnNotificationAdded != null && snapshot.Value != null)
+            {
+                foreach (var item in snapshot.Children.ToEnumerable())
+                {
+                    MyNotificationData data = new MyNotificationData();
+
+                    // Each child is expected to be a map holding "title" and "body"; if either is
+                    // missing, ToString on null throws here, and nothing catches it.
+                    JavaDictionary data2 = (item.Value as JavaDictionary);
+                    data.Title = data2["title"].ToString();
+                    data.Message = data2["body"].ToString();
+
+                   this.OnNotificationAdded.Invoke(this, new NotificationEventArgs(data));
+                }
+            }
+        }
+    }
+}
