@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FestApp
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : Application
     {
         private IMainPageViewModel _mainPageViewModel;

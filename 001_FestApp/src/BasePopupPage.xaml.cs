@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FestApp
 {
-    [XamlFilePath("BasePopupPage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BasePopupPage : PopupPage
         {

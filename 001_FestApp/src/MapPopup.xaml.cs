@@ -5,7 +5,6 @@ using Rg.Plugins.Popup.Services;
 
 namespace FestApp
 {
-	[XamlFilePath("MapPopup.xaml")]
 	public partial class MapPopup : BasePopupPage
 	{
 		public MapPopup (string filename)
@@ -22,7 +21,8 @@ namespace FestApp
 			await PopupNavigation.PopAsync(true);
 		}
 
-		protected void OnPanUpdated(CachedImage sender, PanUpdatedEventArgs args) {
+		protected void OnPanUpdated(object panned, PanUpdatedEventArgs args) {
+			var sender = (CachedImage)panned;
 			// The anchor moves opposite to the drag; 0.0025 turns 400 units of total pan into a
 			// full anchor span, e.g. TotalX 200 shifts AnchorX by 0.5.
 			var xAnchor = sender.AnchorX - (args.TotalX * 0.0025);

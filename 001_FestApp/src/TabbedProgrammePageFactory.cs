@@ -16,7 +16,7 @@ namespace FestApp
         private String title;
         private Predicate<ProgrammeSession>[] selectedSessionsPredicates;
 
-        public TabbedProgrammePageFactory(String title, Predicate<ProgrammeSession>[] selectedSessionsPredicates)
+        public TabbedProgrammePageFactory(String title, params Predicate<ProgrammeSession>[] selectedSessionsPredicates)
         {
             this.title = title;
             // The array is kept by reference, not copied, so later changes to it reach pages

@@ -1,5 +1,4 @@
 using Android.App;
-using Android.Util;
 using Firebase.Iid;
 using Firebase.Messaging;
 

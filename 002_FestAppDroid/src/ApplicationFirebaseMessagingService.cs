@@ -1,9 +1,6 @@
 using Android.App;
 using Android.Content;
-using Android.Media;
-using Android.Net;
 using Android.OS;
-using Android.Util;
 using Firebase.Messaging;
 
 namespace FestApp.Droid

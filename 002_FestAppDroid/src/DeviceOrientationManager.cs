@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content.PM;
-using Android.Hardware;
 using Java.Lang;
 
 namespace FestApp.Droid

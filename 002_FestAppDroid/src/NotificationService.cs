@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Support.V4.App;
 using FestApp.Notifications;
 using System;
+using System.Threading.Tasks;
 
 namespace FestApp.Droid
 {
@@ -16,6 +17,17 @@ namespace FestApp.Droid
         /// notifications from being replaced. It is not thread-safe.
         /// </summary>
         private static int nextID = 0;
+
+        /// <summary>
+        /// Shows the notification at the given time while the app runs; a time already past shows
+        /// it at once.
+        /// </summary>
+        public bool ScheduleNotification(DateTimeOffset datetime, string title, string message)
+        {
+            var delay = datetime - DateTimeOffset.Now;
+            Task.Delay(delay > TimeSpan.Zero ? delay : TimeSpan.Zero).ContinueWith(_ => DisplayNotification(message, title));
+            return true;
+        }
 
         public bool DisplayNotification(string message, string title)
         {

@@ -2,7 +2,6 @@ using Android.App;
 using Firebase;
 using Firebase.Database;
 using FestApp.Feedback;
-using Java.Util;
 using System;
 using FestApp._TMP;
 using System.Collections.ObjectModel;

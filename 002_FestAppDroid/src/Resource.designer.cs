@@ -4,6 +4,21 @@ namespace FestApp.Droid
 {
 	public partial class Resource
 	{
+		public partial class Drawable
+		{
+			// aapt resource value: 0x7f020000
+			public const int plus_logo_white = 2130837504;
+
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Drawable()
+			{
+			}
+		}
+
 		public partial class Style
 		{
 			static Style()

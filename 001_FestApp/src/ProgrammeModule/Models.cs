@@ -94,15 +94,4 @@ namespace FestApp.ProgrammeModule
         [Backlink(nameof(FestApp.ProgrammeModule.Programmeline.ProgrammeItems))]
         public IQueryable<Programmeline> Programmeline { get; }
     }
-
-    public enum ProgrammeType
-    {
-        Presentation,
-        Lecture,
-        Education,
-        Workshop,
-        Hackaton,
-        Project,
-        Research,
-    }
 }

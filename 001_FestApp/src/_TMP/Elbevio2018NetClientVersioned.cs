@@ -20,9 +20,9 @@ namespace FestApp._TMP
     {
         /// <summary>
         /// Base url for all API calls.
-        /// Url is completed by other parts.
+        /// Url is completed by other parts. The setting FESTAPP_API_URL replaces the default.
         /// </summary>
-        private readonly string BASE_URL = "https://api.calvivia.cz/api/v1/";
+        private readonly string BASE_URL = Environment.GetEnvironmentVariable("FESTAPP_API_URL") ?? "https://api.calvivia.cz/api/v1/";
 
         /// <summary>
         /// Current configuration of client.

@@ -105,6 +105,15 @@ namespace FestApp.ProgrammeModule.Models
             }
         }
 
+        /// <summary>
+        /// Does nothing. This connector does not support versions.
+        /// </summary>
+        /// <returns>Throws <see cref="NotImplementedException"/>.</returns>
+        public Task<int> GetNewestProgrammeVersionAsync()
+        {
+            throw new NotImplementedException("This client does not support versions. Please, use 'GetNewestProgrammeTimestampAsync()' instead.");
+        }
+
         #endregion
     }
 }
