@@ -50,8 +50,6 @@ namespace Android.App
 
     public class Activity : Context
     {
-        private static readonly List<Activity> running = new List<Activity>();
-
         public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
 
         public Intent Intent { get; set; }
@@ -70,6 +68,7 @@ namespace Android.App
         /// </summary>
         internal static Activity Launch(Intent intent)
         {
+            var running = Looper.MainLooper.Activities;
             var top = running.LastOrDefault();
             var mode = intent.Component.GetCustomAttribute<ActivityAttribute>()?.LaunchMode ?? LaunchMode.Multiple;
             if (top != null && top.GetType() == intent.Component && mode != LaunchMode.Multiple)

@@ -2,6 +2,7 @@
 // one by one on the thread that prepared it, which is the only thread that may touch the UI.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace Android.OS
@@ -11,13 +12,18 @@ namespace Android.OS
         private readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         private Thread thread;
 
+        /// <summary>
+        /// The activities of the process that this main thread runs.
+        /// </summary>
+        internal readonly List<Android.App.Activity> Activities = new List<Android.App.Activity>();
+
         public static Looper MainLooper { get; private set; } = new Looper();
 
         public bool IsCurrentThread => thread == Thread.CurrentThread;
 
         /// <summary>
-        /// Makes the calling thread the main thread, with an empty queue; awaits on it continue
-        /// through the queue.
+        /// Makes the calling thread the main thread of a new process, with an empty queue; awaits
+        /// on it continue through the queue.
         /// </summary>
         public static void PrepareMainLooper()
         {

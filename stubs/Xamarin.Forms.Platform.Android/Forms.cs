@@ -28,6 +28,7 @@ namespace Xamarin.Forms
             Device.Info = new PhoneInfo();
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
 
+            Platform.Android.Screen.CloseAlerts();
             MessagingCenter.Unsubscribe<Page, AlertArguments>(alertSubscriber, Page.AlertSignalName);
             MessagingCenter.Subscribe<Page, AlertArguments>(alertSubscriber, Page.AlertSignalName, (page, alert) => Platform.Android.Screen.ShowAlert(alert));
         }

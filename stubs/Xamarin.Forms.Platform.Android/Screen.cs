@@ -34,6 +34,11 @@ namespace Xamarin.Forms.Platform.Android
             lock (alerts) alerts.Add(alert);
         }
 
+        internal static void CloseAlerts()
+        {
+            lock (alerts) alerts.Clear();
+        }
+
         public static string Render() => string.Join(Environment.NewLine, Lines().Select(line => line.Text));
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace FestApp.ProgrammeModule.Models.Parser
             HtmlDocument doc = new HtmlDocument();
             // The annotation may be missing; its HTML is reduced to plain inner text, so markup
             // and tags are lost.
-            doc.LoadHtml(actionNode.Element("annotation")?.Value);
+            doc.LoadHtml(actionNode.Element("annotation")?.Value ?? "");
             info.Anotation = doc.DocumentNode.InnerText;
             // program-line, title and pid are required; a missing element throws and aborts the
             // whole parse.

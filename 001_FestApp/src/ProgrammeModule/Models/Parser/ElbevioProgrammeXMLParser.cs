@@ -142,7 +142,7 @@ namespace FestApp.ProgrammeModule.Models.Parser
 
             HtmlDocument doc = new HtmlDocument();
             // The annotation may be absent; only the HTML inner text is kept.
-            doc.LoadHtml(actionNode.Element("anotace")?.Value);
+            doc.LoadHtml(actionNode.Element("anotace")?.Value ?? "");
             info.Anotation = doc.DocumentNode.InnerText;
 
             // nazev, id and typ are required elements; if one is missing, Value throws on null.
