@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using FFImageLoading.Forms;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms.Internals;
@@ -18,6 +19,7 @@ namespace Xamarin.Forms.Platform.Android
     {
         private static readonly List<Uri> opened = new List<Uri>();
         private static readonly List<AlertArguments> alerts = new List<AlertArguments>();
+        private static readonly ConditionalWeakTable<ListView, Dictionary<object, Cell>> rows = new ConditionalWeakTable<ListView, Dictionary<object, Cell>>();
 
         public static IReadOnlyList<Uri> OpenedUris
         {
@@ -174,18 +176,22 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>
-        /// Each row is built from the list's item template and bound to its item, as a list's
-        /// renderer does; a row starts with "- ".
+        /// Each row's cell is built from the list's item template and bound to its item once, as
+        /// a list's renderer does; a row starts with "- ".
         /// </summary>
         private static void WalkRows(ListView list, List<Line> lines)
         {
+            var cells = rows.GetOrCreateValue(list);
             var index = 0;
             foreach (var item in list.ItemsSource ?? new object[0])
             {
                 var row = index++;
-                var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
-                var cell = template?.CreateContent() as Cell ?? new TextCell { Text = item?.ToString() };
-                cell.BindingContext = item;
+                if (!cells.TryGetValue(item, out var cell))
+                {
+                    var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+                    cells[item] = cell = template?.CreateContent() as Cell ?? new TextCell { Text = item?.ToString() };
+                    cell.BindingContext = item;
+                }
 
                 var first = lines.Count;
                 Action onTap = () => list.NotifyRowTapped(row, null);

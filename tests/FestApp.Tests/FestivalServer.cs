@@ -1,5 +1,6 @@
 // Test helper: the festival API stand-in (stubs/FestivalApi) run on 127.0.0.1 with a data file of
-// the test's own: the sample data with the sessions that the test gives.
+// the test's own: the sample data with the sessions that the test gives. Every test's app uses the
+// same address (the app keeps it for as long as the process runs), so one server runs at a time.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -17,9 +18,8 @@ namespace FestApp.Tests
         private readonly Process process;
         private readonly List<string> requests = new List<string>();
 
-        public FestivalServer(JsonObject data, int port = 0)
+        public FestivalServer(JsonObject data)
         {
-            Port = port == 0 ? FreePort() : port;
             DataFile = Path.Combine(Directory.CreateTempSubdirectory("festapi-").FullName, "data.json");
             Write(data);
             process = Process.Start(new ProcessStartInfo("dotnet", $"FestivalApi.dll {Port} {DataFile}") { RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory });
@@ -32,13 +32,13 @@ namespace FestApp.Tests
             }) { IsBackground = true }.Start();
         }
 
-        public int Port { get; }
+        public static int Port { get; } = FreePort();
 
         public int ProcessId => process.Id;
 
         public string DataFile { get; }
 
-        public string BaseUrl => $"http://127.0.0.1:{Port}/api/v1/";
+        public static string BaseUrl => $"http://127.0.0.1:{Port}/api/v1/";
 
         public int RequestCount
         {
@@ -53,7 +53,7 @@ namespace FestApp.Tests
             process.WaitForExit();
         }
 
-        public static int FreePort()
+        private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

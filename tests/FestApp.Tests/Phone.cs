@@ -17,12 +17,12 @@ namespace FestApp.Tests
 {
     public sealed class Phone
     {
-        public Phone(string apiUrl = null)
+        public Phone()
         {
             Install(Directory.CreateTempSubdirectory("festapp-").FullName);
             Environment.SetEnvironmentVariable("FESTAPP_DEVICE_OFFLINE", null);
             Environment.SetEnvironmentVariable("FESTAPP_FIREBASE_DATABASE", null);
-            Environment.SetEnvironmentVariable("FESTAPP_API_URL", apiUrl ?? "http://127.0.0.1:9/api/v1/");
+            Environment.SetEnvironmentVariable("FESTAPP_API_URL", FestivalServer.BaseUrl);
             while (PopupNavigation.Instance.PopupStack.Count > 0)
                 PopupNavigation.Instance.PopAsync();
         }

@@ -14,16 +14,16 @@ namespace FestApp.Tests
     {
         private static readonly DateTimeOffset Later = DateTimeOffset.Now.AddDays(3);
 
-        private static FestivalServer Server(int port = 0) => new FestivalServer(FestivalServer.Data(
+        private static FestivalServer Server() => new FestivalServer(FestivalServer.Data(
             (51, 42, 11, Later, Later.AddHours(1)),
             (52, 47, 12, Later.AddHours(2), Later.AddHours(3)),
-            (53, 44, 13, Later.AddHours(4), Later.AddHours(5))), port);
+            (53, 44, 13, Later.AddHours(4), Later.AddHours(5))));
 
         [Fact]
         public void FirstStartDownloadsTheWholeProgrammeThenShowsTheMainScreen()
         {
             using var server = Server();
-            var phone = new Phone(server.BaseUrl);
+            var phone = new Phone();
             Process.Start("kill", $"-STOP {server.ProcessId}").WaitForExit();
             phone.Start();
             phone.WaitFor("Aktualizujeme program.");
@@ -47,12 +47,11 @@ namespace FestApp.Tests
         [Fact]
         public void FailedDownloadOffersARetryThatDownloadsOnceTheServerIsUp()
         {
-            var port = FestivalServer.FreePort();
-            var phone = new Phone($"http://127.0.0.1:{port}/api/v1/").Start();
+            var phone = new Phone().Start();
             phone.WaitFor("zkusit znovu");
             Assert.Contains("Program se nepodařilo aktualizovat.", phone.Screen);
 
-            using var server = Server(port);
+            using var server = Server();
             phone.Tap("zkusit znovu");
             phone.WaitFor("# Právě probíhá");
         }
@@ -66,7 +65,7 @@ namespace FestApp.Tests
             Console.SetError(log);
             try
             {
-                var phone = new Phone(server.BaseUrl);
+                var phone = new Phone();
                 Environment.SetEnvironmentVariable("FESTAPP_DEVICE_OFFLINE", "1");
                 phone.Start().WaitFor("zkusit znovu");
             }
@@ -82,7 +81,7 @@ namespace FestApp.Tests
         public void StartWithAStoredProgrammeShowsTheMainScreenAndLetsTheUserTurnTheScreen()
         {
             using var server = Server();
-            var phone = new Phone(server.BaseUrl);
+            var phone = new Phone();
             new RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", Later, TimeSpan.FromHours(1)) })));
 
             phone.Start();
