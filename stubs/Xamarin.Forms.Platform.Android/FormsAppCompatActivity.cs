@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms' Android platform (not served here): the activity that shows a
-// Xamarin.Forms application. It starts the application, and like Android's renderer it raises
-// Appearing on each main page once that page is shown.
+// Xamarin.Forms application. It starts the application, and like Android's renderer it enables
+// each main page for the platform (alerts wait for that) and raises Appearing once it is shown.
 using Android.App;
 using Android.OS;
 
@@ -27,7 +27,10 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             shown?.SendDisappearing();
             shown = page;
-            shown?.SendAppearing();
+            if (shown == null)
+                return;
+            shown.IsPlatformEnabled = true;
+            shown.SendAppearing();
         }
     }
 }
