@@ -10,20 +10,13 @@ namespace FestApp.Tests
 {
     public class InfoTests
     {
-        private static Phone StartedPhone()
-        {
-            var phone = new Phone();
-            new FestApp.ProgrammeModule.Models.RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", DateTimeOffset.Now.AddDays(3), TimeSpan.FromHours(1)) })));
-            return phone.Start();
-        }
-
         private static System.Collections.Generic.IEnumerable<View> Views(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(child => Views(child).Prepend(child)).OfType<View>();
 
         [Fact]
         public void InformationLinksOpenTheirUris()
         {
-            var phone = StartedPhone();
+            var phone = new Phone().StartWithStoredProgramme();
             phone.Tap("Informace");
             foreach (var (line, uri) in new[]
             {
@@ -42,7 +35,7 @@ namespace FestApp.Tests
         [Fact]
         public void OtherVersionsInfoPagesLoadAndOpenTheirLinks()
         {
-            var phone = StartedPhone();
+            var phone = new Phone().StartWithStoredProgramme();
             foreach (var (page, links) in new (Page, int)[]
             {
                 (new Calvivia2019InfoPage(), 8), (new CalviviaInfoPage(), 5), (new ElbevioInfoPage(), 7),
@@ -63,7 +56,7 @@ namespace FestApp.Tests
         [Fact]
         public void TappedMapZoomsInAPopupThatPansWithinTheMap()
         {
-            var phone = StartedPhone();
+            var phone = new Phone().StartWithStoredProgramme();
             phone.Tap("Mapy");
             Assert.Equal(3, phone.LinesFrom("# Mapy").Count(line => line.StartsWith("[img calvivia_map_2018_")));
             phone.Tap("calvivia_map_2018_1st_floor");

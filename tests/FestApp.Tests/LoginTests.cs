@@ -1,6 +1,5 @@
 using System;
 using FestApp._TMP;
-using FestApp.ProgrammeModule.Models;
 using FestApp.ProgrammeModule.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -11,9 +10,7 @@ namespace FestApp.Tests
     {
         private static Phone PhoneOnAlternativeView()
         {
-            var phone = new Phone();
-            new RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", DateTimeOffset.Now.AddDays(3), TimeSpan.FromHours(1)) })));
-            phone.Start();
+            var phone = new Phone().StartWithStoredProgramme();
             phone.Tap("Alternativní zobrazení programu");
             phone.MainPage.Detail.Navigation.PushAsync(new ContentPage { Title = "Přihlášení", Content = new LoginView() });
             phone.RunUntilIdle();

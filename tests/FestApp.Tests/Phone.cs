@@ -7,6 +7,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using FestApp.Droid;
+using FestApp.ProgrammeModule.Models;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -46,6 +47,15 @@ namespace FestApp.Tests
             Activity = (MainActivity)new Instrumentation().StartActivitySync(new Intent(Application.Context, typeof(MainActivity)));
             RunUntilIdle();
             return this;
+        }
+
+        /// <summary>
+        /// Starts the app on a later start: a programme with one session is stored.
+        /// </summary>
+        public Phone StartWithStoredProgramme()
+        {
+            new RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", DateTimeOffset.Now.AddDays(3), TimeSpan.FromHours(1)) })));
+            return Start();
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using FestApp.Droid;
-using FestApp.ProgrammeModule.Models;
 using Firebase.Messaging;
 using Xunit;
 
@@ -10,17 +9,10 @@ namespace FestApp.Tests
 {
     public class PushTests
     {
-        private static Phone StartedPhone()
-        {
-            var phone = new Phone();
-            new RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", DateTimeOffset.Now.AddDays(3), TimeSpan.FromHours(1)) })));
-            return phone.Start();
-        }
-
         [Fact]
         public void TappedPushNotificationOpensTheStoredMessagesOldestFirst()
         {
-            var phone = StartedPhone();
+            var phone = new Phone().StartWithStoredProgramme();
             new ApplicationFirebaseMessagingService().OnMessageReceived(new RemoteMessage(" ", "Nikdo nic neposlal"));
             Assert.Contains("FestApp: Nikdo nic neposlal", phone.Screen);
             phone.Tap("Nikdo nic neposlal");
@@ -40,7 +32,7 @@ namespace FestApp.Tests
         [Fact]
         public void TokenRefreshSubscribesTheMessageTopic()
         {
-            StartedPhone();
+            new Phone().StartWithStoredProgramme();
             new ApplicationFirebaseIIDService().OnTokenRefresh();
             Assert.Contains("CalviVia2019Notification", FirebaseMessaging.Instance.Topics);
         }
@@ -48,7 +40,7 @@ namespace FestApp.Tests
         [Fact]
         public void ErrorsAndEventsReachTheCrashLog()
         {
-            StartedPhone();
+            new Phone().StartWithStoredProgramme();
             var log = new StringWriter();
             var error = Console.Error;
             Console.SetError(log);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Android.Content.PM;
 using FestApp.ProgrammeModule;
-using FestApp.ProgrammeModule.Models;
 using Realms;
 using Xunit;
 
@@ -81,10 +80,7 @@ namespace FestApp.Tests
         public void StartWithAStoredProgrammeShowsTheMainScreenAndLetsTheUserTurnTheScreen()
         {
             using var server = Server();
-            var phone = new Phone();
-            new RealmDatabaseClient().SaveNewProgramme(Programmes.Create(1, ("Sál", new[] { Programmes.Session("1", "Zahájení", Later, TimeSpan.FromHours(1)) })));
-
-            phone.Start();
+            var phone = new Phone().StartWithStoredProgramme();
             Assert.IsType<MainPage>(phone.App.MainPage);
             Assert.Equal(new[] { "# Elbevio", "- Pátek", "- Sobota", "- Neděle", "- Alternativní zobrazení programu" }, phone.Screen.Split(Environment.NewLine).Take(5));
             Assert.Contains("# Právě probíhá", phone.Screen);
