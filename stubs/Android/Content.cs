@@ -50,7 +50,6 @@ namespace Android.Content.PM
     public enum ScreenOrientation
     {
         Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
         User = 2,
         Sensor = 4,
@@ -63,8 +62,6 @@ namespace Android.Content.PM
     {
         Multiple = 0,
         SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3,
     }
 }
 

@@ -102,7 +102,7 @@ namespace Firebase.Database
             DataSnapshot snapshot;
             try
             {
-                snapshot = new DataSnapshot(path.LastOrDefault(), database.Read(path), orderBy);
+                snapshot = new DataSnapshot(database.Read(path), orderBy);
             }
             catch (Exception e)
             {
@@ -152,14 +152,11 @@ namespace Firebase.Database
         private readonly JToken token;
         private readonly string orderBy;
 
-        internal DataSnapshot(string key, JToken token, string orderBy)
+        internal DataSnapshot(JToken token, string orderBy)
         {
-            Key = key;
             this.token = token;
             this.orderBy = orderBy;
         }
-
-        public string Key { get; }
 
         /// <summary>
         /// A map is a JavaDictionary of its children's values; a missing node is null.
@@ -173,7 +170,7 @@ namespace Firebase.Database
         public DataSnapshotIterable Children => new DataSnapshotIterable(((token as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
             .OrderBy(child => orderBy == null ? null : SortKey(child.Value[orderBy]))
             .ThenBy(child => child.Name, StringComparer.Ordinal)
-            .Select(child => new DataSnapshot(child.Name, child.Value, null)));
+            .Select(child => new DataSnapshot(child.Value, null)));
 
         private static object ToJava(JToken token)
         {
