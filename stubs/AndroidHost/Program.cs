@@ -56,8 +56,9 @@ string Run(string command)
     {
         case "tap":
             var parts = rest.Split(' ', 2);
-            var counted = parts.Length > 1 && int.TryParse(parts[0], out var n);
-            return Screen.Tap(counted ? parts[1] : rest, counted ? int.Parse(parts[0]) : 0) ? $"> tapped {rest}" : $"> nothing to tap: {rest}";
+            var occurrence = 0;
+            var counted = parts.Length > 1 && int.TryParse(parts[0], out occurrence);
+            return Screen.Tap(counted ? parts[1] : rest, occurrence) ? $"> tapped {rest}" : $"> nothing to tap: {rest}";
         case "type":
             var field = rest.Split(' ', 2);
             return Screen.Type(int.Parse(field[0]), field.Length > 1 ? field[1] : "") ? $"> typed into field {field[0]}" : "> no such field";
