@@ -20,7 +20,7 @@ namespace Firebase.Auth
             {
                 if (string.IsNullOrWhiteSpace(email) || string.IsNullOrEmpty(password) || accounts.ContainsKey(email))
                     return Failed("The e-mail address is empty or used by another account, or the password is empty.");
-                accounts[email] = (password, new FirebaseUser(email, null));
+                accounts[email] = (password, new FirebaseUser(email));
                 return SignedIn(accounts[email].User);
             }
         }
@@ -39,7 +39,7 @@ namespace Firebase.Auth
         {
             if (string.IsNullOrWhiteSpace(credential.AccessToken))
                 return Failed("The credential holds no token.");
-            return SignedIn(new FirebaseUser(null, "Google"));
+            return SignedIn(new FirebaseUser(null));
         }
 
         private Task<IAuthResult> SignedIn(FirebaseUser user)
@@ -64,14 +64,16 @@ namespace Firebase.Auth
 
     public class FirebaseUser : Java.Lang.Object
     {
-        internal FirebaseUser(string email, string displayName)
+        internal FirebaseUser(string email)
         {
             Email = email;
-            DisplayName = displayName;
         }
 
         public string Uid { get; } = Guid.NewGuid().ToString("N");
         public string Email { get; }
+        /// <summary>
+        /// No account here has a display name: the stand-in can't know a Google account's.
+        /// </summary>
         public string DisplayName { get; }
         public string IdToken { get; internal set; }
     }
