@@ -32,14 +32,14 @@ namespace FestApp
             menuItems.Add(new MasterPageMenuItemViewModel("Pátek", "", new TabbedProgrammePageFactory("Pátek",
                 new Predicate<ProgrammeSession>(x => x.Start.LocalDateTime.DayOfWeek.Equals(DayOfWeek.Friday)))));
 
-            // A session that starts on Friday and ends on Saturday more than five minutes past a
-            // whole hour also counts as Saturday.
+            // A session that starts on Friday and ends on Saturday more than five minutes past
+            // midnight also counts as Saturday.
             menuItems.Add(new MasterPageMenuItemViewModel("Sobota", "", new TabbedProgrammePageFactory("Sobota",
                 new Predicate<ProgrammeSession>(x =>
                     x.Start.LocalDateTime.DayOfWeek.Equals(DayOfWeek.Saturday) ||
                     // Include midnight hour in saturday
                     x.End.LocalDateTime.DayOfWeek.Equals(DayOfWeek.Saturday) &&
-                    x.End.TimeOfDay.TotalMinutes > 5))));
+                    x.End.LocalDateTime.TimeOfDay.TotalMinutes > 5))));
 
             // Sunday is matched on the end day, so a session running from Saturday night into
             // Sunday appears under both Saturday and Sunday.

@@ -21,12 +21,22 @@ namespace FestApp
 			await PopupNavigation.PopAsync(true);
 		}
 
+		double panStartAnchorX, panStartAnchorY;
+
 		protected void OnPanUpdated(object panned, PanUpdatedEventArgs args) {
 			var sender = (CachedImage)panned;
+			// Each update carries the total pan since the drag started, so it is applied to the
+			// anchor that the drag started from.
+			if (args.StatusType == GestureStatus.Started) {
+				panStartAnchorX = sender.AnchorX;
+				panStartAnchorY = sender.AnchorY;
+			}
+			if (args.StatusType != GestureStatus.Running)
+				return;
 			// The anchor moves opposite to the drag; 0.0025 turns 400 units of total pan into a
 			// full anchor span, e.g. TotalX 200 shifts AnchorX by 0.5.
-			var xAnchor = sender.AnchorX - (args.TotalX * 0.0025);
-			var yAnchor = sender.AnchorY - (args.TotalY * 0.0025);
+			var xAnchor = panStartAnchorX - (args.TotalX * 0.0025);
+			var yAnchor = panStartAnchorY - (args.TotalY * 0.0025);
 
 			// Anchors are clamped to 0..1 so the scaled image never pans past its own edges.
 			if (xAnchor < 0)

@@ -65,7 +65,8 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>
-        /// Drags a finger over the first pannable line that contains the text, by the given total.
+        /// Drags a finger over the first pannable line that contains the text, by the given total,
+        /// in a few moves that each report the total so far, as a touch screen does.
         /// </summary>
         public static bool Pan(string text, double totalX, double totalY)
         {
@@ -74,7 +75,8 @@ namespace Xamarin.Forms.Platform.Android
             foreach (var pan in view?.GestureRecognizers.OfType<PanGestureRecognizer>() ?? Enumerable.Empty<PanGestureRecognizer>())
             {
                 pan.SendPanStarted(view, 0);
-                pan.SendPan(view, totalX, totalY, 0);
+                for (var step = 1; step <= 4; step++)
+                    pan.SendPan(view, totalX * step / 4, totalY * step / 4, 0);
                 pan.SendPanCompleted(view, 0);
             }
             return view != null;

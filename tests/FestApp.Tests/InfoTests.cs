@@ -65,6 +65,8 @@ namespace FestApp.Tests
 
             Assert.True(Screen.Pan("calvivia_map_2018_1st_floor", 80, -40));
             Assert.Equal((0.3, 0.6), (Math.Round(map.AnchorX, 3), Math.Round(map.AnchorY, 3)));
+            Screen.Pan("calvivia_map_2018_1st_floor", 40, 40);
+            Assert.Equal((0.2, 0.5), (Math.Round(map.AnchorX, 3), Math.Round(map.AnchorY, 3)));
             Screen.Pan("calvivia_map_2018_1st_floor", 400, 400);
             Assert.Equal((0.0, 0.0), (map.AnchorX, map.AnchorY));
             Screen.Pan("calvivia_map_2018_1st_floor", -800, -800);

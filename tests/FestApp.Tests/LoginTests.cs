@@ -58,7 +58,7 @@ namespace FestApp.Tests
             Assert.Contains("# Registrace", phone.Screen);
             Assert.Contains("[ Zaregistrovat se ] (disabled)", phone.Screen);
 
-            phone.Type(0, "petr@festival.cz");
+            phone.Type(0, "petr@festival.info");
             phone.Type(1, "kratke");
             phone.Type(2, "kratke");
             Assert.Contains("[ Zaregistrovat se ] (disabled)", phone.Screen);
@@ -67,11 +67,11 @@ namespace FestApp.Tests
             phone.Type(2, "dlouhe-heslo");
             phone.Tap("[ Zaregistrovat se ]");
             AssertRebuiltAlternativeView(phone, shown);
-            Assert.Equal("petr@festival.cz", DependencyService.Get<IUserIdentityService>().UserEmail);
+            Assert.Equal("petr@festival.info", DependencyService.Get<IUserIdentityService>().UserEmail);
 
             phone.MainPage.Detail.Navigation.PushAsync(new RegisterPage());
             phone.RunUntilIdle();
-            phone.Type(0, "petr@festival.cz");
+            phone.Type(0, "petr@festival.info");
             phone.Type(1, "jine-dlouhe-heslo");
             phone.Type(2, "jine-dlouhe-heslo");
             phone.Tap("[ Zaregistrovat se ]");

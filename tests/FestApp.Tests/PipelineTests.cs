@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using FestApp.ProgrammeModule;
 using FestApp.ProgrammeModule.Models;
 using FestApp.ProgrammeModule.Models.Parser;
+using FestApp.ProgrammeModule.ViewModels;
 using Realms;
 using Xamarin.Forms;
 using Xunit;
@@ -41,6 +42,7 @@ namespace FestApp.Tests
                 new Uri($"http://127.0.0.1:{port}/programme.xml"), new CondroidProgrammeXMLParser(), new Uri($"http://127.0.0.1:{port}/timestamp"), new PlaintextTimestampParser(), 15)));
             Assert.True(Task.Run(manager.RefreshLocalProgrammeAsync).Result);
             Assert.Equal("Sál A", Realm.GetInstance().Find<ProgrammeSession>("1").Programmeline.Single().TargetPlace.Name);
+            Assert.Null(new ProgrammeFeedItemViewModel("1", Realm.GetInstance()).ProgrammeNote);
             Assert.True(Task.Run(manager.IsProgrammeUpToDate).Result);
 
             timestamp = "2019-10-21T10:00:00+02:00";

@@ -20,10 +20,10 @@ namespace FestApp._TMP
             get { return email; }
             set
             {
-                if (Regex.IsMatch(value, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$"))
+                if (Regex.IsMatch(value, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$"))
                 {
                     IsEmailValid = true;
-                    EmailColor = Color.FromHex("{StaticResource HeadlinePrimaryColor}");
+                    EmailColor = (Color)Application.Current.Resources["HeadlinePrimaryColor"];
                 }
                 else
                 {
@@ -32,7 +32,7 @@ namespace FestApp._TMP
                 }
 
                 // This runs before the field is stored, but the CanExecute check reads only
-                // IsEmailValid, which is already set above.
+                // the validity flags, which are already set above.
                 LoginCommand.ChangeCanExecute();
                 email = value;
                 OnPropertyChanged("Email");
@@ -64,7 +64,7 @@ namespace FestApp._TMP
                 else
                 {
                     IsPasswordValid = true;
-                    PasswordColor = Color.FromHex("{StaticResource HeadlinePrimaryColor}");
+                    PasswordColor = (Color)Application.Current.Resources["HeadlinePrimaryColor"];
                 }
 
                 LoginCommand.ChangeCanExecute();
@@ -112,9 +112,8 @@ namespace FestApp._TMP
 
         public TMP_LOG_VM()
         {
-            // The login button's enabled state depends on the e-mail check only. An empty password
-            // still lets Login run, even though its field turns red.
-            LoginCommand = new Command(Login, () => IsEmailValid);
+            // The login button is enabled only when both the e-mail and the password checks pass.
+            LoginCommand = new Command(Login, () => IsEmailValid && IsPasswordValid);
 
             RegisterCommand = new Command(() =>
             {

@@ -12,14 +12,13 @@ namespace FestApp._TMP
             get => email;
             set
             {
-                // The pattern requires a final dotted part of two or three word characters, so an
-                // address ending in a longer part such as ".info" is marked invalid; a null value
-                // throws here because Regex.IsMatch rejects null input.
-                if (Regex.IsMatch(value, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$"))
+                // The pattern requires a final dotted part of at least two word characters; a null
+                // value throws here because Regex.IsMatch rejects null input.
+                if (Regex.IsMatch(value, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$"))
                 {
                     IsEmailValid = true;
 
-                    EmailColor = Color.FromHex("{StaticResource HeadlinePrimaryColor}");
+                    EmailColor = (Color)Application.Current.Resources["HeadlinePrimaryColor"];
                 }
                 else
                 {
@@ -46,7 +45,7 @@ namespace FestApp._TMP
                 {
                     IsPasswordValid = true;
 
-                    PasswordColor = Color.FromHex("{StaticResource HeadlinePrimaryColor}");
+                    PasswordColor = (Color)Application.Current.Resources["HeadlinePrimaryColor"];
                 }
                 else
                 {
@@ -72,7 +71,7 @@ namespace FestApp._TMP
             {
                 IsPasswordCheckValid = true;
 
-                PasswordCheckColor = Color.FromHex("{StaticResource HeadlinePrimaryColor}");
+                PasswordCheckColor = (Color)Application.Current.Resources["HeadlinePrimaryColor"];
             }
             else
             {

@@ -42,14 +42,16 @@ namespace FestApp.ProgrammeModule.Models
                 try
                 {
                     // A second connection is opened for the timestamp; if that call fails,
-                    // LastUpdate is the default value rather than the download failing.
-                    Stream programmeData = await httpClient.GetStreamAsync(Config.ProgrammeUri);
-                    Programme programme = await Config.ProgrammeParser.ParseProgrammeStreamAsync(programmeData, System.Globalization.CultureInfo.CurrentCulture);
-                    // The stamp comes from a separate request, so a change made on the server
-                    // between the two requests can leave the stored copy stamped newer than its
-                    // content.
-                    programme.LastUpdate = await GetNewestProgrammeTimestampAsync();
-                    return programme;
+                    // LastUpdate is the default value rather than the download failing. The stamp
+                    // is asked for first, so a change made on the server between the two requests
+                    // leaves the stored copy stamped older than its content, never newer.
+                    DateTimeOffset lastUpdate = await GetNewestProgrammeTimestampAsync();
+                    using (Stream programmeData = await httpClient.GetStreamAsync(Config.ProgrammeUri))
+                    {
+                        Programme programme = await Config.ProgrammeParser.ParseProgrammeStreamAsync(programmeData, System.Globalization.CultureInfo.CurrentCulture);
+                        programme.LastUpdate = lastUpdate;
+                        return programme;
+                    }
                 }
                 catch (Exception e)
                 {

@@ -72,7 +72,7 @@ namespace FestApp.ProgrammeModule.ViewModels
 		/// Gets the programme note.
 		/// </summary>
 		/// <value>The programme note.</value>
-		public string ProgrammeNote { get { return ProgrammeSession?.ProgrammeNote.Trim(); } }
+		public string ProgrammeNote { get { return ProgrammeSession?.ProgrammeNote?.Trim(); } }
 		/// <summary>
 		/// Gets the show feedback popup command.
 		/// </summary>

@@ -130,7 +130,7 @@ namespace FestApp.ProgrammeModule.ViewModels
 		/// Gets the programme note.
 		/// </summary>
 		/// <value>The programme note.</value>
-        public string ProgrammeNote {get{ return ProgrammeSession.ProgrammeNote.Trim();} }
+        public string ProgrammeNote {get{ return ProgrammeSession.ProgrammeNote?.Trim();} }
 		/// <summary>
 		/// Gets the navigate to detail command.
 		/// </summary>

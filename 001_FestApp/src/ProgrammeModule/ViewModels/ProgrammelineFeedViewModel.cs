@@ -12,6 +12,10 @@ namespace FestApp.ProgrammeModule.ViewModels
 	public class ProgrammelineFeedViewModel : BaseViewModel
 	{
 		/// <summary>
+		/// The realm.
+		/// </summary>
+		Realm realm;
+		/// <summary>
 		/// Programmeline, which is inside the viewmodel.
 		/// </summary>
 		Programmeline programmeline;
@@ -29,7 +33,7 @@ namespace FestApp.ProgrammeModule.ViewModels
 		/// Gets or sets the name of the place.
 		/// </summary>
 		/// <value>The name of the place.</value>
-		public string PlaceName { get { return Place?.Name; } set { Place.Name = value; OnPropertyChanged("PlaceName"); } }
+		public string PlaceName { get { return Place?.Name; } set { realm.Write(() => Place.Name = value); OnPropertyChanged("PlaceName"); } }
 		/// <summary>
 		/// The date of the programmefeed.
 		/// </summary>
@@ -95,6 +99,7 @@ namespace FestApp.ProgrammeModule.ViewModels
 		/// <param name="realm">Realm.</param>
 		public ProgrammelineFeedViewModel(string programmelineKey, Predicate<ProgrammeSession>[] selectedSessionsPredicates, Realm realm)
 		{
+			this.realm = realm;
 			// Find returns null for an unknown key, and the next line then throws; the tabbed page
 			// catches this per programmeline.
 			programmeline = realm.Find<Programmeline>(programmelineKey);

@@ -209,7 +209,7 @@ namespace FestApp.ProgrammeModule.Models.Parser
                 Start = DateTime.Parse(timeNode.Element("start").Element("stamp").Value),
                 End = DateTime.Parse(timeNode.Element("konec").Element("stamp").Value),
                 ID = timeNode.Attribute("tid").Value,
-                ProgrammeNote = timeNode.Element("poznamka").Value
+                ProgrammeNote = timeNode.Element("poznamka")?.Value
             };
         }
 
