@@ -9,8 +9,8 @@ namespace FestApp.Droid
     [IntentFilter(new[] { "com.google.firebase.MESSAGING_EVENT" })]
     public class ApplicationFirebaseMessagingService : FirebaseMessagingService
     {
-        // Every incoming message is turned into a notification, whether the app is in the
-        // foreground or not.
+        // Every incoming message with a notification part is turned into a notification, whether
+        // the app is in the foreground or not.
         public override void OnMessageReceived(RemoteMessage message)
         {
             ShowNotification(message);
@@ -25,6 +25,9 @@ namespace FestApp.Droid
         private void ShowNotification(RemoteMessage message)
         {
             var notification = message.GetNotification();
+            // A data-only message has no notification part, so there is nothing to show.
+            if (notification == null)
+                return;
 
             //Screen Access
             var intent = new Intent(ApplicationContext, typeof(MainActivity));
@@ -33,8 +36,6 @@ namespace FestApp.Droid
             intent.PutExtra("google.message_id", string.Empty);
 
             NotificationService service = new NotificationService();
-            // Assumes the message carries a notification payload; a data-only message has no
-            // notification part.
             service.DisplayNotification(notification.Body, notification.Title, intent);
         }
 

@@ -52,8 +52,8 @@ namespace FestApp.Droid
 
 
                 //Separate feedbacks by programme and user and feedback_time_in_unix time
-                //This lets multiple feedbacks be submitted by the same programme. Each feedback gets distinct timestamp
-                DatabaseReference topLevelChild1 = firebaseReference.Child($"programme_{feedback.programmeID}").Child($"user_{userID}").Child($"{DateTimeOffset.UtcNow.ToUnixTimeSeconds()}");
+                //This lets multiple feedbacks be submitted by the same programme. Each feedback gets distinct timestamp in milliseconds
+                DatabaseReference topLevelChild1 = firebaseReference.Child($"programme_{feedback.programmeID}").Child($"user_{userID}").Child($"{DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}");
 
 
                 // All values are stored as strings; a null Comment is passed through as it stands.
@@ -135,11 +135,11 @@ namespace FestApp.Droid
                 {
                     MyNotificationData data = new MyNotificationData();
 
-                    // Each child is expected to be a map holding "title" and "body"; if either is
-                    // missing, ToString on null throws here, and nothing catches it.
+                    // Each child is expected to be a map holding "title" and "body"; a missing one,
+                    // or a child that is no map, leaves its text null.
                     JavaDictionary data2 = (item.Value as JavaDictionary);
-                    data.Title = data2["title"].ToString();
-                    data.Message = data2["body"].ToString();
+                    data.Title = data2?["title"]?.ToString();
+                    data.Message = data2?["body"]?.ToString();
 
                    this.OnNotificationAdded.Invoke(this, new NotificationEventArgs(data));
                 }

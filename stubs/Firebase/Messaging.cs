@@ -15,11 +15,15 @@ namespace Firebase.Messaging
     }
 
     /// <summary>
-    /// A push message with its notification part.
+    /// A push message with its notification part, or a data-only one without it.
     /// </summary>
     public class RemoteMessage : Java.Lang.Object
     {
         private readonly Notification notification;
+
+        public RemoteMessage()
+        {
+        }
 
         public RemoteMessage(string title, string body)
         {

@@ -45,7 +45,7 @@ namespace FestApp.Tests
             Assert.Contains("Děkujeme!", phone.LinesFrom("== popup =="));
             var sent = (JProperty)JObject.Parse(File.ReadAllText(Path.Combine(phone.Home, "firebase.json")))
                 ["ProgrammeFeedback"]["CalviVia2019"]["programme_7"][$"user_{FirebaseInstanceId.Instance.Id}"].Single();
-            Assert.InRange(long.Parse(sent.Name), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            Assert.InRange(long.Parse(sent.Name), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
             Assert.Equal(new JObject { ["FunRating"] = "1", ["InformationRating"] = "3", ["Comment"] = "Skvělé otázky" }, sent.Value);
             phone.Tap("af_cancel");
             Assert.Empty(PopupNavigation.Instance.PopupStack);

@@ -13,6 +13,8 @@ namespace FestApp.Tests
         public void TappedPushNotificationOpensTheStoredMessagesOldestFirst()
         {
             var phone = new Phone().StartWithStoredProgramme();
+            new ApplicationFirebaseMessagingService().OnMessageReceived(new RemoteMessage());
+            Assert.DoesNotContain("(notification", phone.Screen);
             new ApplicationFirebaseMessagingService().OnMessageReceived(new RemoteMessage(" ", "Nikdo nic neposlal"));
             Assert.Contains("FestApp: Nikdo nic neposlal", phone.Screen);
             phone.Tap("Nikdo nic neposlal");
@@ -21,12 +23,13 @@ namespace FestApp.Tests
             Assert.DoesNotContain("Nikdo nic neposlal", phone.Screen);
 
             File.WriteAllText(Path.Combine(phone.Home, "Documents", "firebase-database.json"), @"{""notifications"": {""CalviVia2019"": {
+                ""c"": {""title"": ""Úvod"", ""timestamp"": 50},
                 ""a"": {""title"": ""Druhá"", ""body"": ""Později"", ""timestamp"": 200},
                 ""b"": {""title"": ""První"", ""body"": ""Dříve"", ""timestamp"": 100}}}}");
             new ApplicationFirebaseMessagingService().OnMessageReceived(new RemoteMessage("Program", "Kvíz začíná"));
             phone.Tap("Program: Kvíz začíná");
             phone.WaitFor("- První");
-            Assert.Equal(new[] { "- První", "  Dříve", "- Druhá", "  Později" }, phone.LinesFrom("- První").Take(4));
+            Assert.Equal(new[] { "- Úvod", "- První", "  Dříve", "- Druhá", "  Později" }, phone.LinesFrom("- Úvod").Take(5));
         }
 
         [Fact]
