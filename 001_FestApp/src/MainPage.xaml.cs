@@ -22,13 +22,13 @@ namespace FestApp
 
 			try
 			{
-				var historyPageFactory = new NowProgrammePageFactory();
+				var nowPageFactory = new NowProgrammePageFactory();
 
 				// Show the first page
 				Detail = new NavigationPage();
 				// The push is not awaited, so the constructor returns before the first page
 				// finishes appearing.
-				_ = Detail.Navigation.PushAsync(historyPageFactory.CreatePage());
+				_ = Detail.Navigation.PushAsync(nowPageFactory.CreatePage());
 
 				menuListView.ItemSelected += OnMenuItemSelected;
 			}

@@ -23,13 +23,13 @@ namespace FestApp
 
 		double panStartAnchorX, panStartAnchorY;
 
-		protected void OnPanUpdated(object panned, PanUpdatedEventArgs args) {
-			var sender = (CachedImage)panned;
+		protected void OnPanUpdated(object sender, PanUpdatedEventArgs args) {
+			var image = (CachedImage)sender;
 			// Each update carries the total pan since the drag started, so it is applied to the
 			// anchor that the drag started from.
 			if (args.StatusType == GestureStatus.Started) {
-				panStartAnchorX = sender.AnchorX;
-				panStartAnchorY = sender.AnchorY;
+				panStartAnchorX = image.AnchorX;
+				panStartAnchorY = image.AnchorY;
 			}
 			if (args.StatusType != GestureStatus.Running)
 				return;
@@ -40,18 +40,18 @@ namespace FestApp
 
 			// Anchors are clamped to 0..1 so the scaled image never pans past its own edges.
 			if (xAnchor < 0)
-				sender.AnchorX = 0;
+				image.AnchorX = 0;
 			else if (xAnchor > 1)
-				sender.AnchorX = 1;
+				image.AnchorX = 1;
 			else
-				sender.AnchorX = xAnchor;
+				image.AnchorX = xAnchor;
 
 			if (yAnchor < 0)
-				sender.AnchorY = 0;
+				image.AnchorY = 0;
 			else if (yAnchor > 1)
-				sender.AnchorY = 1;
+				image.AnchorY = 1;
 			else
-				sender.AnchorY = yAnchor;	
+				image.AnchorY = yAnchor;	
 		}
 	}
 }

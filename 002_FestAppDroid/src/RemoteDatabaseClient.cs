@@ -53,7 +53,7 @@ namespace FestApp.Droid
 
                 //Separate feedbacks by programme and user and feedback_time_in_unix time
                 //This lets multiple feedbacks be submitted by the same programme. Each feedback gets distinct timestamp in milliseconds
-                DatabaseReference topLevelChild1 = firebaseReference.Child($"programme_{feedback.programmeID}").Child($"user_{userID}").Child($"{DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}");
+                DatabaseReference feedbackReference = firebaseReference.Child($"programme_{feedback.programmeID}").Child($"user_{userID}").Child($"{DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}");
 
 
                 // All values are stored as strings; a null Comment is passed through as it stands.
@@ -66,7 +66,7 @@ namespace FestApp.Droid
 
                 // SetValue is asynchronous, so returning true means queued, not confirmed; with
                 // persistence it syncs later when offline.
-                topLevelChild1.SetValue(propertiesToStore);
+                feedbackReference.SetValue(propertiesToStore);
             }
             catch (System.Exception ex)
             {
@@ -137,9 +137,9 @@ namespace FestApp.Droid
 
                     // Each child is expected to be a map holding "title" and "body"; a missing one,
                     // or a child that is no map, leaves its text null.
-                    JavaDictionary data2 = (item.Value as JavaDictionary);
-                    data.Title = data2?["title"]?.ToString();
-                    data.Message = data2?["body"]?.ToString();
+                    JavaDictionary values = item.Value as JavaDictionary;
+                    data.Title = values?["title"]?.ToString();
+                    data.Message = values?["body"]?.ToString();
 
                    this.OnNotificationAdded.Invoke(this, new NotificationEventArgs(data));
                 }

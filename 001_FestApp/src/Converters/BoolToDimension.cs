@@ -12,13 +12,13 @@ namespace FestApp.Converters
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            bool? value2 = value as bool?;
-            if (value2 == null)
+            bool? boolean = value as bool?;
+            if (boolean == null)
             {
                 throw new ArgumentException();
             }
 
-            return value2.Value ? new GridLength(1, GridUnitType.Auto) : new GridLength(0);
+            return boolean.Value ? new GridLength(1, GridUnitType.Auto) : new GridLength(0);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

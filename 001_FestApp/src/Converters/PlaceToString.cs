@@ -9,13 +9,13 @@ namespace FestApp.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // A null or non-Place value shows as an empty string rather than throwing.
-            Place value2 = value as Place;
-            if (value2 == null)
+            Place place = value as Place;
+            if (place == null)
             {
                 return "";
             }
 
-            return value2.Name;
+            return place.Name;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -159,8 +159,8 @@ namespace FestApp.Feedback
 		{
 			try
 			{
-				IUserIdentityService device = DependencyService.Get<IUserIdentityService>();
-				string userIdentificator = device.GetAnonymousIdentificator();
+				IUserIdentityService userIdentityService = DependencyService.Get<IUserIdentityService>();
+				string userIdentificator = userIdentityService.GetAnonymousIdentificator();
 
 				// Without a usable identifier the feedback cannot be attributed, so nothing is
 				// sent and the local copy stays as it is.

@@ -12,9 +12,9 @@ namespace FestApp._TMP
     public class Calvivia2018ProgrammeManager : IProgrammeManager
     {
         /// <summary>
-        /// Interface for accessing of current device information.
+        /// Service for identifying of the current user.
         /// </summary>
-        private IUserIdentityService userInterface;
+        private IUserIdentityService userIdentityService;
 
         /// <summary>
         /// Client for manipulating with local database (basically for caching programme data).
@@ -29,13 +29,13 @@ namespace FestApp._TMP
         /// <summary>
         /// Initializes ProgrammeManager with default interfaces.
         /// </summary>
-        /// <param name="userInterface">Interface for getting of device information.</param>
+        /// <param name="userIdentityService">Service for identifying of the user.</param>
         /// <param name="databaseClient">Client for saving data in local storage.</param>
         /// <param name="client">Client for downloading programme from Web.</param>
-        public Calvivia2018ProgrammeManager(IUserIdentityService userInterface, ILocalDatabaseClient databaseClient, IProgrammeNetClient client)
+        public Calvivia2018ProgrammeManager(IUserIdentityService userIdentityService, ILocalDatabaseClient databaseClient, IProgrammeNetClient client)
         {
-            // The userInterface field is stored but not read by any method of this class.
-            this.userInterface = userInterface;
+            // The userIdentityService field is stored but not read by any method of this class.
+            this.userIdentityService = userIdentityService;
             this.databaseClient = databaseClient;
             this.programmeNetClient = client;
         }

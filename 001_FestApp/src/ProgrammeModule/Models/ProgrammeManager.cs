@@ -6,13 +6,13 @@ namespace FestApp.ProgrammeModule.Models
 {
     public class ProgrammeManager : IProgrammeManager
     {
-        private IUserIdentityService userInterface;
+        private IUserIdentityService userIdentityService;
         private ILocalDatabaseClient databaseClient;
         private IProgrammeNetClient programmeNetClient;
 
-        public ProgrammeManager(IUserIdentityService userInterface, ILocalDatabaseClient databaseClient, IProgrammeNetClient client)
+        public ProgrammeManager(IUserIdentityService userIdentityService, ILocalDatabaseClient databaseClient, IProgrammeNetClient client)
         {
-            this.userInterface = userInterface;
+            this.userIdentityService = userIdentityService;
             this.databaseClient = databaseClient;
             programmeNetClient = client;
         }
