@@ -34,8 +34,7 @@ namespace FestApp
 			}
 			catch (Exception e)
 			{
-				var debug = DependencyService.Get<IApplicationReportService>();
-				debug.ReportException(e);
+				DependencyService.Get<IApplicationReportService>().ReportException(e);
 			}
 		}
 
@@ -58,8 +57,6 @@ namespace FestApp
 			IsPresented = false;
 			IsBusy = true;
 
-			var newPage = page;
-
 			try
 			{
 				if (!item.IsPopup)
@@ -71,7 +68,7 @@ namespace FestApp
 					// The new page goes in below the current root, then everything above it is
 					// popped, so the new page becomes the only root.
 					var root = oldPage.Navigation.NavigationStack.First();
-					oldPage.Navigation.InsertPageBefore(newPage, root);
+					oldPage.Navigation.InsertPageBefore(page, root);
 					// Pops one page at a time until the root is current; with only the old root on
 					// the stack this pops once.
 					while (oldPage.CurrentPage != oldPage.Navigation.NavigationStack[0])
@@ -83,12 +80,11 @@ namespace FestApp
 				}
 
 				// A factory that does not yield a PopupPage passes null here.
-				await Navigation.PushPopupAsync(newPage as Rg.Plugins.Popup.Pages.PopupPage);
+				await Navigation.PushPopupAsync(page as Rg.Plugins.Popup.Pages.PopupPage);
 			}
 			catch (Exception e)
 			{
-				var debug = DependencyService.Get<IApplicationReportService>();
-				debug.ReportException(e);
+				DependencyService.Get<IApplicationReportService>().ReportException(e);
 			}
 			finally
 			{
@@ -112,8 +108,7 @@ namespace FestApp
 			}
 			catch (Exception e)
 			{
-				var debug = DependencyService.Get<IApplicationReportService>();
-				debug.ReportException(e);
+				DependencyService.Get<IApplicationReportService>().ReportException(e);
 			}
 			finally
 			{

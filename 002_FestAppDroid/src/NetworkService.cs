@@ -7,12 +7,9 @@ namespace FestApp.Droid
     {
         public bool IsConnectedToNetwork()
         {
-            var All = Xamarin.Essentials.Connectivity.NetworkAccess;
             // Only full internet access counts as connected; Local, ConstrainedInternet or None
             // all return false.
-            var NetworkStateIsConnected = All == NetworkAccess.Internet;
-
-            return NetworkStateIsConnected;
+            return Xamarin.Essentials.Connectivity.NetworkAccess == NetworkAccess.Internet;
         }
     }
 }

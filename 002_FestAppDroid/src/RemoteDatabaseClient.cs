@@ -29,7 +29,7 @@ namespace FestApp.Droid
 
                 database.SetPersistenceEnabled(true);
 
-                DatabaseReference databaseReference = database.GetReference("");
+                database.GetReference("");
             }
             catch (System.Exception ex)
             {
@@ -80,17 +80,15 @@ namespace FestApp.Droid
 
         public void LoadNotifications()
         {
-            ObservableCollection<MyNotificationData> notifications = new ObservableCollection<MyNotificationData>();
-
             try
             {
                 // Results are ordered by the timestamp child, so handlers receive announcements
                 // oldest first.
-                Query orderedQuery = ((Query)FirebaseDatabase.GetInstance(FirebaseApp.Instance).GetReference("notifications").Child("CalviVia2019")).OrderByChild("timestamp");
+                Query orderedQuery = FirebaseDatabase.GetInstance(FirebaseApp.Instance).GetReference("notifications").Child("CalviVia2019").OrderByChild("timestamp");
 
                 NotificationsValueEventListener listener = new NotificationsValueEventListener(OnChange: (object sender, EventArgs e) =>
                 {
-                    OnNotificationAdded?.Invoke(this, e as NotificationEventArgs);
+                    OnNotificationAdded?.Invoke(this, e);
                 });
 
                 // A single-value read fetches once and does not listen; announcements added later
