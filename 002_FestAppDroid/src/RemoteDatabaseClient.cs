@@ -4,7 +4,6 @@ using Firebase.Database;
 using FestApp.Feedback;
 using System;
 using FestApp._TMP;
-using System.Collections.ObjectModel;
 using FestApp.Log;
 using Java.Lang;
 using Android.Runtime;
